@@ -20,7 +20,7 @@ namespace ExamplePlugin
       // Keep the configured start value, because mountainShrineCount changes during a run.
       count = mountainShrineCount;
       hardcoreMode = Config.Bind("Hardcore Mode Enabled?", "Shrine Hardcore Mode", false, "Should hardcore mode be enabled? (Shrine count doubles every stage)").Value;
-      Run.onRunStartGlobal += new System.Action<Run>(Run_onRunStartGlobal);
+      Run.onRunStartGlobal += Run_onRunStartGlobal;
       TeleporterInteraction.onTeleporterBeginChargingGlobal += TeleporterInteraction_onTeleporterBeginChargingGlobal;
       On.RoR2.TeleporterInteraction.OnEnable += TeleporterInteraction_OnEnable;
     }
