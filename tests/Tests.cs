@@ -7,7 +7,7 @@ using Xunit;
 
 public class PluginTests
 {
-  // Loaded once (its handlers are static), in a fresh folder.
+  // Loaded once: its handlers are static.
   static PluginTests()
   {
     Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
