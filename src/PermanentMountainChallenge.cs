@@ -10,7 +10,7 @@ namespace ExamplePlugin
     public const string MODVERSION = "1.0.0";
     public const string MODGUID = "com.SampleModder.PermanentMountainChallenge";
 
-    public static int count;
+    public static int startingShrineCount;
     public static int mountainShrineCount;
     public static bool hardcoreMode;
 
@@ -18,7 +18,7 @@ namespace ExamplePlugin
     {
       mountainShrineCount = Config.Bind("Starting Shrine Stacks", "Starting Shrine Stacks", 0, "How many stacks of mountainshrine should the game begin with?").Value;
       // Keep the configured start value, because mountainShrineCount changes during a run.
-      count = mountainShrineCount;
+      startingShrineCount = mountainShrineCount;
       hardcoreMode = Config.Bind("Hardcore Mode Enabled?", "Shrine Hardcore Mode", false, "Should hardcore mode be enabled? (Shrine count doubles every stage)").Value;
       Run.onRunStartGlobal += Run_onRunStartGlobal;
       TeleporterInteraction.onTeleporterBeginChargingGlobal += TeleporterInteraction_onTeleporterBeginChargingGlobal;
@@ -49,7 +49,7 @@ namespace ExamplePlugin
     private void Run_onRunStartGlobal(Run obj)
     {
       // Each run starts from the configured count, not from the last run's total.
-      mountainShrineCount = count;
+      mountainShrineCount = startingShrineCount;
     }
   }
 }
